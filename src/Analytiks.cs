@@ -173,4 +173,13 @@ public partial class Analytiks : MonoBehaviour
 		 // Set once the request has finished.
 		 uploadOk = true;
       }
+	
+	/// <summary>
+	/// Appends one line to the log file in logspath. Writes nothing while logspath is unset.
+	/// </summary>
+	public static void LogFile ( string line )
+	{
+		if (string.IsNullOrEmpty(logspath)) return;
+		File.AppendAllText(logspath + separator + gameName + ".log", line + "\n");
+	}
 }

@@ -347,9 +347,8 @@ public class InputManager : MonoBehaviour {
 		leftStickY = "Y axis";
 		leftStickPush = "joystick button 8";
 		
-		// These strings must match axis names set up in the Unity Input Manager. Otherwise
-		// Input.GetAxis throws.
-		rightStickX = "4rd axis";
+		// These strings match the axis names set up in the Unity Input Manager.
+		rightStickX = "4th axis";
 		rightStickY = "5th axis";
 		rightStickPush = "joystick button 9";
     

@@ -144,7 +144,7 @@ public static class Scenes
 		foreach (var clip in new[] { "Clip_Idle", "Clip_IdleSitting", "Clip_IdleSat", "Clip_Rotate", "Clip_Run", "Clip_Walk_Back", "Clip_Jump", "Clip_Balance", "Clip_Hurt" })
 			animation.AddClip(clip, 1);
 		Add<AnimationMoonControl>(clips);
-		Sphere(clips, 1);
+		Sphere(clips, 2);
 
 		var effect = Make("Explosion", Vector3.zero, null, false);
 		Add<ParticleEmitter>(effect);

@@ -60,7 +60,12 @@ namespace UnityEngine
 		/// <summary>Host: adds a clip of the given length in seconds.</summary>
 		public void AddClip(string clip, float length) => states[clip] = new AnimationState { name = clip, length = length };
 
-		public void CrossFade(string clip) => asked[states[clip].layer] = states[clip];
+		public void CrossFade(string clip)
+		{
+			var state = states[clip];
+			if (!current.TryGetValue(state.layer, out var playing) || playing != state) state.startedAt = Time.time;
+			asked[state.layer] = state;
+		}
 
 		/// <summary>Called at the end of each frame: prints each layer's change of clip.</summary>
 		internal void Settle()
@@ -69,12 +74,11 @@ namespace UnityEngine
 			{
 				if (current.TryGetValue(layer, out var playing) && playing == state) continue;
 				current[layer] = state;
-				state.startedAt = Time.time;
 				Console.WriteLine($"clip {name} {state.name}");
 			}
 			asked.Clear();
 		}
 
-		public bool isPlaying => current.Values.Any(s => (s.wrapMode == WrapMode.Default ? wrapMode : s.wrapMode) != WrapMode.Once || Time.time - s.startedAt < s.length / Math.Abs(s.speed));
+		public bool isPlaying => current.Values.Concat(asked.Values).Any(s => (s.wrapMode == WrapMode.Default ? wrapMode : s.wrapMode) != WrapMode.Once || Time.time - s.startedAt < s.length / Math.Abs(s.speed));
 	}
 }

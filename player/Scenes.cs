@@ -63,6 +63,8 @@ public static class Scenes
 				Add<Analytiks>(gui);
 				Add<PlayIntroSound>(gui);
 				Add<IntroScript>(gui);
+				Add<InputManager>(gui);
+				Add<LanguageManager>(gui);
 				var intro = Add<Animation>(gui);
 				intro.AddClip("Intro", 5);
 				intro["Intro"].wrapMode = WrapMode.Once;
@@ -77,8 +79,11 @@ public static class Scenes
 				settings.skinrest = Skin("rest");
 				settings.skinFlags = Enumerable.Range(0, 12).Select(i => Skin("flag" + i)).ToArray();
 				break;
-			case "Scores":
 			case "About":
+				Add<GUIAbout>(gui);
+				Navigation(gui);
+				break;
+			case "Scores":
 				Navigation(gui);
 				break;
 			case "Game":
@@ -101,6 +106,7 @@ public static class Scenes
 		Add<ScoreScript>(gui);
 		Add<LifeScript>(gui);
 		Add<ButtonScript>(gui).button = Art("jumpButton");
+		Add<MobileControls>(gui);
 
 		var fps = Make("FramesPerSecond", Vector3.zero);
 		Add<GUIText>(fps);

@@ -175,11 +175,13 @@ public partial class Analytiks : MonoBehaviour
       }
 	
 	/// <summary>
-	/// Appends one line to the log file in logspath. Writes nothing while logspath is unset.
+	/// Appends one line to the log file in logspath, and shows it in the console. Writes nothing
+	/// while logspath is unset.
 	/// </summary>
 	public static void LogFile ( string line )
 	{
 		if (string.IsNullOrEmpty(logspath)) return;
 		File.AppendAllText(logspath + separator + gameName + ".log", line + "\n");
+		Debug.Log(line);
 	}
 }

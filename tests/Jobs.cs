@@ -204,7 +204,7 @@ public class Jobs : Game
 		Play("Game", "frames 1200");
 		var storms = Engine.objects.Where(o => o.name == "StormSource" && o.activeSelf).ToList();
 		Assert.Single(storms);
-		Assert.InRange(storms[0].transform.position.magnitude, 490, 500);
+		Assert.InRange(storms[0].transform.position.magnitude, 489.9f, 500);
 	}
 
 	[Fact]

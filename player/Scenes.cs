@@ -168,8 +168,9 @@ public static class Scenes
 			Add<EffectSpawner>(trigger).effect = effect.transform;
 		}
 
-		Sphere(Make("DebrisCleaner", new Vector3(0, -300, 0)), 50);
-		Add<DebrisCleaner>(Engine.Find("DebrisCleaner"));
+		var cleaner = Make("DebrisCleaner", new Vector3(0, -300, 0));
+		Sphere(cleaner, 50);
+		Add<DebrisCleaner>(cleaner);
 		Add<AxisSpinner>(Make("Satellite", new Vector3(0, 40, 0))).target = moon.transform;
 	}
 }

@@ -222,7 +222,7 @@ namespace UnityEngine
 		static bool Live(MonoBehaviour s) => s && s.enabled && s.gameObject.activeInHierarchy;
 
 		/// <summary>Sends a message to the live scripts of an object.</summary>
-		public static void Send(GameObject o, string message, object argument)
+		internal static void Send(GameObject o, string message, object argument)
 		{
 			foreach (var s in o.components.OfType<MonoBehaviour>().ToList()) if (s && o.activeInHierarchy) Call(s, message, argument);
 		}

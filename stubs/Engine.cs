@@ -17,7 +17,7 @@ namespace UnityEngine
 
 		public static void Destroy(Object o) => Engine.toDestroy.Add(o);
 
-		public static T Instantiate<T>(T original) where T : Object => (T)Instantiate(original, original is Component c ? c.transform.position : Vector3.zero, Quaternion.identity, false);
+		public static T Instantiate<T>(T original) where T : Object => (T)Instantiate(original, Vector3.zero, Quaternion.identity, false);
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Instantiate(original, position, rotation, true);
 
 		static Object Instantiate(Object original, Vector3 position, Quaternion rotation, bool place)
@@ -177,6 +177,9 @@ namespace UnityEngine
 
 		public static GameObject Find(string name) => objects.FirstOrDefault(o => o.name == name && o);
 
+		/// <summary>The components of a kind on every live object, the inactive ones included.</summary>
+		internal static List<T> All<T>() => objects.SelectMany(o => o.components).OfType<T>().ToList();
+
 		public static void Load(string level)
 		{
 			foreach (var o in objects) o.destroyed = true;
@@ -192,7 +195,7 @@ namespace UnityEngine
 		{
 			Time.frameCount++;
 			Input.BeginFrame();
-			var scripts = objects.SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
+			var scripts = All<MonoBehaviour>();
 			foreach (var s in scripts) if (Live(s) && started.Add(s)) Call(s, "Start");
 			foreach (var s in scripts) if (Live(s)) Call(s, "FixedUpdate");
 			Physics.Step();
@@ -205,8 +208,8 @@ namespace UnityEngine
 				GUI.skin = null;
 				if (Live(s)) Call(s, "OnGUI");
 			}
-			foreach (var t in objects.SelectMany(o => o.components).OfType<GUIText>()) if (t.gameObject.activeInHierarchy) GUI.drawn.Add("GUIText " + t.text);
-			foreach (var a in objects.SelectMany(o => o.components).OfType<Animation>().ToList()) a.Settle();
+			foreach (var t in All<GUIText>()) if (t.gameObject.activeInHierarchy) GUI.drawn.Add("GUIText " + t.text);
+			foreach (var a in All<Animation>()) a.Settle();
 			foreach (var o in toDestroy.ToList()) if (o) Kill(o as GameObject ?? ((Component)o).gameObject);
 			toDestroy.Clear();
 			if (levelToLoad != null) { var level = levelToLoad; levelToLoad = null; Load(level); }
@@ -229,7 +232,7 @@ namespace UnityEngine
 
 		internal static void SendAll(string message)
 		{
-			foreach (var s in objects.SelectMany(o => o.components).OfType<MonoBehaviour>().ToList()) if (Live(s)) Call(s, message);
+			foreach (var s in All<MonoBehaviour>()) if (Live(s)) Call(s, message);
 		}
 
 		static void Call(MonoBehaviour script, string message, params object[] arguments)

@@ -51,7 +51,7 @@ namespace UnityEngine
 	{
 		internal static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
-		static List<Collider> Colliders() => Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<Collider>().ToList();
+		static List<Collider> Colliders() => Engine.All<Collider>().Where(c => c.gameObject.activeInHierarchy).ToList();
 
 		public static Collider[] OverlapSphere(Vector3 position, float radius) =>
 			Colliders().Where(c => Vector3.Distance(c.transform.position, position) <= radius + c.radius).ToArray();
@@ -96,7 +96,7 @@ namespace UnityEngine
 				messages.Add((b.gameObject, "OnCollisionExit", new Collision { gameObject = a.gameObject }));
 			}
 			touching = now;
-			foreach (var r in Engine.objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<Rigidbody>()).Where(r => r != null).ToList())
+			foreach (var r in Engine.All<Rigidbody>().Where(r => r.gameObject.activeInHierarchy))
 				r.transform.position += r.velocity * Time.deltaTime;
 			foreach (var (target, message, argument) in messages) Engine.Send(target, message, argument);
 		}

@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using System;
 using UnityEngine;
 
@@ -21,26 +20,21 @@ public class GUINavegation : MonoBehaviour
 
     private bool isMobile;
 
-    public GUINavegation()
-    {
-    }
-
     public virtual void Start()
     {
         // Every scene that holds this component logs a scene-load event.
-        this.StartCoroutine_Auto(Analytiks.LogEvent("Load Scene"));
+        this.StartCoroutine(Analytiks.LogEvent("Load Scene"));
         if (Application.loadedLevelName == "Game")
         {
             // Only the "Game" scene counts toward the session counters; "GameNT" is not counted
             // here.
-            Analytiks.session = Analytiks.session + 1;
-            Analytiks.totalsessions = Analytiks.totalsessions + 1;
+            Analytiks.session++;
+            Analytiks.totalsessions++;
         }
         if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
         {
             this.isMobile = true;
         }
-        return;
     }
 
     public virtual void OnGUI()
@@ -51,13 +45,13 @@ public class GUINavegation : MonoBehaviour
         {
             this.maxwidth = Screen.width;
             this.maxheight = Screen.height;
-            if (Screen.width < (int)GUISettingss.widthLimit || this.isMobile)
+            if (Screen.width < GUISettingss.widthLimit || this.isMobile)
             {
                 // This uses the same uniform scaling as the game overlay, so both menus line up at
                 // the same logical width.
-                GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.AngleAxis(0f, new Vector3(0f, 1f, 0f)), new Vector3(1f * (float)Screen.width / (float)GUISettingss.widthLimit, 1f * (float)Screen.width / (float)GUISettingss.widthLimit, 1f));
-                this.maxwidth = (int)GUISettingss.widthLimit;
-                this.maxheight = (int)((float)((int)GUISettingss.widthLimit * Screen.height) / (float)Screen.width);
+                GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.AngleAxis(0f, new Vector3(0f, 1f, 0f)), new Vector3(1f * Screen.width / GUISettingss.widthLimit, 1f * Screen.width / GUISettingss.widthLimit, 1f));
+                this.maxwidth = GUISettingss.widthLimit;
+                this.maxheight = (int)((float)(GUISettingss.widthLimit * Screen.height) / (float)Screen.width);
             }
             // Inside either game scene, the first button restarts play and is labelled as a new
             // game.
@@ -70,11 +64,11 @@ public class GUINavegation : MonoBehaviour
                 this.gamebuttontitle = LanguageManager.GetText("Game");
             }
             GUI.skin = this.skinleft;
-            if (GUI.Button(new Rect((float)(this.maxwidth / 2 - 240), 0f, 120f, 60f), this.gamebuttontitle))
+            if (GUI.Button(new Rect(this.maxwidth / 2 - 240, 0f, 120f, 60f), this.gamebuttontitle))
             {
                 // Preferences are saved only when leaving a menu scene for the game, not when
                 // restarting from inside a game scene.
-                if ((!(Application.loadedLevelName == "Game")) && (!(Application.loadedLevelName == "GameNT")))
+                if (Application.loadedLevelName != "Game" && Application.loadedLevelName != "GameNT")
                 {
                     this.SavePrefs(false);
                 }
@@ -89,17 +83,17 @@ public class GUINavegation : MonoBehaviour
                 }
             }
             GUI.skin = this.skincenter;
-            if (GUI.Button(new Rect((float)(this.maxwidth / 2 - 120), 0f, 120f, 60f), LanguageManager.GetText("Settings")))
+            if (GUI.Button(new Rect(this.maxwidth / 2 - 120, 0f, 120f, 60f), LanguageManager.GetText("Settings")))
             {
                 Application.LoadLevel("Settings");
             }
             GUI.skin = this.skincenter;
-            if (GUI.Button(new Rect((float)(this.maxwidth / 2 + 0), 0f, 120f, 60f), LanguageManager.GetText("Scores")))
+            if (GUI.Button(new Rect(this.maxwidth / 2 + 0, 0f, 120f, 60f), LanguageManager.GetText("Scores")))
             {
                 Application.LoadLevel("Scores");
             }
             GUI.skin = this.skinright;
-            if (GUI.Button(new Rect((float)(this.maxwidth / 2 + 120), 0f, 120f, 60f), LanguageManager.GetText("About")))
+            if (GUI.Button(new Rect(this.maxwidth / 2 + 120, 0f, 120f, 60f), LanguageManager.GetText("About")))
             {
                 Application.LoadLevel("About");
             }
@@ -108,24 +102,19 @@ public class GUINavegation : MonoBehaviour
             {
                 // A single-cell selection grid is drawn over the current scene's button, so it
                 // appears as the selected tab.
-                GUI.SelectionGrid(new Rect((float)(this.maxwidth / 2 - 120), 0f, 120f, 60f), 0, new string[] { LanguageManager.GetText("Settings") }, 1);
+                GUI.SelectionGrid(new Rect(this.maxwidth / 2 - 120, 0f, 120f, 60f), 0, new string[] { LanguageManager.GetText("Settings") }, 1);
             }
             if (Application.loadedLevelName == "Scores")
             {
-                GUI.SelectionGrid(new Rect((float)(this.maxwidth / 2 + 0), 0f, 120f, 60f), 0, new string[] { LanguageManager.GetText("Scores") }, 1);
+                GUI.SelectionGrid(new Rect(this.maxwidth / 2 + 0, 0f, 120f, 60f), 0, new string[] { LanguageManager.GetText("Scores") }, 1);
             }
             // The About tab uses the right-edge skin to match its button; the others use the
             // center skin.
             GUI.skin = this.skinright;
             if (Application.loadedLevelName == "About")
             {
-                GUI.SelectionGrid(new Rect((float)(this.maxwidth / 2 + 120), 0f, 120f, 60f), 0, new string[] { LanguageManager.GetText("About") }, 1);
+                GUI.SelectionGrid(new Rect(this.maxwidth / 2 + 120, 0f, 120f, 60f), 0, new string[] { LanguageManager.GetText("About") }, 1);
             }
-            return;
-        }
-        else
-        {
-            return;
         }
     }
 
@@ -134,9 +123,8 @@ public class GUINavegation : MonoBehaviour
         // The quit is cancelled so the quit event can be logged and preferences saved.
         // SavePrefs(true) then calls Quit again, which fires this handler once more.
         Application.CancelQuit();
-        this.StartCoroutine_Auto(Analytiks.LogEvent("Quit Game"));
+        this.StartCoroutine(Analytiks.LogEvent("Quit Game"));
         this.SavePrefs(true);
-        return;
     }
 
     public virtual void SavePrefs(bool quitting)
@@ -145,10 +133,10 @@ public class GUINavegation : MonoBehaviour
         PlayerPrefs.SetFloat("VolumeBG", GUISettingss.volumeBG);
         PlayerPrefs.SetInt("Level", GUISettingss.selectionLevel);
         // Booleans are stored as 0/1 ints because PlayerPrefs has no bool type.
-        PlayerPrefs.SetInt("ShowAnimation", (!GUISettingss.showAnimation ? 0 : 1));
-        PlayerPrefs.SetInt("ShowInstructions", (!GUISettingss.showInstructions ? 0 : 1));
-        PlayerPrefs.SetInt("ShowControls", (!GUISettingss.showControls ? 0 : 1));
-        PlayerPrefs.SetInt("toonShading", (!GUISettingss.toonShading ? 0 : 1));
+        PlayerPrefs.SetInt("ShowAnimation", (GUISettingss.showAnimation ? 1 : 0));
+        PlayerPrefs.SetInt("ShowInstructions", (GUISettingss.showInstructions ? 1 : 0));
+        PlayerPrefs.SetInt("ShowControls", (GUISettingss.showControls ? 1 : 0));
+        PlayerPrefs.SetInt("toonShading", (GUISettingss.toonShading ? 1 : 0));
         PlayerPrefs.SetInt("Language", GUISettingss.defaultLanguage);
         PlayerPrefs.SetString("LangVersions", GUISettingss.langsVersions);
         // Save writes the values to disk now instead of waiting for a normal shutdown.
@@ -158,10 +146,5 @@ public class GUINavegation : MonoBehaviour
         {
             Application.Quit();
         }
-        return;
-    }
-
-    public virtual void Main()
-    {
     }
 }

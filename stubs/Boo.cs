@@ -6,7 +6,6 @@ namespace Boo.Lang.Runtime
 {
 	public static class RuntimeServices
 	{
-		public static string op_Addition(object left, object right) => string.Concat(left, right);
 		public static bool EqualityOperator(object left, object right) => Equals(left, right);
 	}
 }

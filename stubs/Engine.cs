@@ -132,7 +132,6 @@ namespace UnityEngine
 	public class MonoBehaviour : Behaviour
 	{
 		public void StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
-		public void StartCoroutine_Auto(IEnumerator routine) => Engine.StartCoroutine(this, routine);
 		public static void print(object message) => Debug.Log(message);
 	}
 

@@ -14,7 +14,7 @@ public class EffectSpawner : MonoBehaviour
 		if(other.name == "Moon" ||other.name == "Crater" )
 		{
 		
-		var newEffect = (Transform) Instantiate(effect, transform.position, transform.rotation);
+		var newEffect = Instantiate(effect, transform.position, transform.rotation);
 		newEffect.gameObject.SetActive(true);
 		}
 		

@@ -33,7 +33,7 @@ public class ObjectsGenerator : MonoBehaviour
 
 	static void create ( Transform template, string name, Vector3 position, bool active )
 	{
-		var t = (Transform) Instantiate(template, position, template.rotation);
+		var t = Instantiate(template, position, template.rotation);
 		t.name = name;
 		t.gameObject.SetActive(active);
 	}

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 using System.Collections;
 
@@ -6,7 +5,6 @@ using System.Collections;
 public class StormSpawner : MonoBehaviour {
 	public Transform source;
 	public IEnumerator Start (){
-		Transform tsource=null;
 		// Integer Random.Range excludes its maximum, so the first spawn waits 5 to 19 whole
 		// seconds.
 		yield return new WaitForSeconds (Random.Range (5, 20));
@@ -18,12 +16,12 @@ public class StormSpawner : MonoBehaviour {
 		if (GUISettingss.selectionLevel == 2)
 			initialrocks = 75;
 		for (int i = 0; i < initialrocks; i++) {
-			tsource = (Transform)Instantiate (source, transform.position, Random.rotation);
+			var tsource = Instantiate (source, transform.position, Random.rotation);
 			tsource.name = "StormSource";
 			tsource.gameObject.SetActive (true);
 			// Random.rotation sets the up axis, so each storm lands 490 to 499 units away in any
 			// direction, not only straight above.
-			tsource.position = (tsource.position + tsource.up * Random.Range (490, 500));
+			tsource.position = tsource.position + tsource.up * Random.Range (490, 500);
 			// A selectionLevel outside 0 to 2 keeps 25 storms with no wait between spawns.
 			if (GUISettingss.selectionLevel == 0)
 				yield return new WaitForSeconds (Random.Range (90, 120));

@@ -18,7 +18,7 @@ namespace UnityEngine
 		public static void Destroy(Object o) => Engine.toDestroy.Add(o);
 
 		public static T Instantiate<T>(T original) where T : Object => (T)Instantiate(original, Vector3.zero, Quaternion.identity, false);
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Instantiate(original, position, rotation, true);
+		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Instantiate(original, position, rotation, true);
 
 		static Object Instantiate(Object original, Vector3 position, Quaternion rotation, bool place)
 		{

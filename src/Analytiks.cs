@@ -100,8 +100,8 @@ public partial class Analytiks : MonoBehaviour
         form.AddField ("version", "1"); 
 		form.AddField ("device", SystemInfo.deviceModel); 
         Debug.Log(SystemInfo.deviceName);
-		WWW hs_get = new WWW(url, form);       
-        yield return hs_get;
+		WWW www = new WWW(url, form);       
+        yield return www;
 	}
 	
 		/// <summary>

@@ -4,7 +4,7 @@ using UnityEngine;
 public class AnimationMoonControl : MonoBehaviour
 {
 	float timecounter;
-	float timecounter2;
+	float hurtcounter;
 	
 	
 	public virtual void  Start ()
@@ -19,7 +19,7 @@ public class AnimationMoonControl : MonoBehaviour
 		GetComponent<Animation>()["Clip_Jump"].layer = 1;
 		
 		timecounter = 0;
-		timecounter2 = 0;
+		hurtcounter = 0;
 	}
 	
 	public virtual void  Update ()
@@ -101,14 +101,14 @@ public class AnimationMoonControl : MonoBehaviour
 			{
 			  // Clip_Hurt is requested only in the first 0.5 s. hurt clears after 2 s and the
 			  // timer restarts from 0.
-			  timecounter2 += Time.deltaTime;
+			  hurtcounter += Time.deltaTime;
 			  
-			  if(timecounter2 < 0.5f) GetComponent<Animation>().CrossFade ("Clip_Hurt");
+			  if(hurtcounter < 0.5f) GetComponent<Animation>().CrossFade ("Clip_Hurt");
 			  
-			  if(timecounter2 > 2)
+			  if(hurtcounter > 2)
 				{
 				MoonWalker.hurt = false;
-				timecounter2 = 0;
+				hurtcounter = 0;
 				}
 				MoonWalker.sat = false;
 			}

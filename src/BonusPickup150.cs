@@ -32,8 +32,8 @@ public class BonusPickup150 : MonoBehaviour
 		  GetComponent<AudioSource>().Play();
 		  transform.GetComponent<Renderer>().enabled = false;
 		  
-		  foreach (ParticleEmitter other2 in GetComponentsInChildren(typeof(ParticleEmitter))  ) { 
-			other2.GetComponent<ParticleEmitter>().emit = true;
+		  foreach (ParticleEmitter emitter in GetComponentsInChildren(typeof(ParticleEmitter))  ) { 
+			emitter.emit = true;
 		  }
 		
 		  yield return new WaitForSeconds (GetComponent<AudioSource>().clip.length - 0.5f );

@@ -37,13 +37,13 @@ public class BonusPickup300 : MonoBehaviour
 		  transform.GetComponent<Rigidbody>().velocity = new Vector3(0, 0 ,0);
 		  transform.GetComponent<Renderer>().enabled = false;
 		  
-		foreach (Renderer other2 in GetComponentsInChildren(typeof(Renderer))  ) { 
+		foreach (Renderer childRenderer in GetComponentsInChildren(typeof(Renderer))  ) { 
 			// Only child renderers named "Star" are hidden.
-			if(other2.name == "Star") other2.GetComponent<Renderer>().enabled = false;
+			if(childRenderer.name == "Star") childRenderer.enabled = false;
 		  }
 		
-		foreach (ParticleEmitter other2 in GetComponentsInChildren(typeof(ParticleEmitter))  ) { 
-          other2.GetComponent<ParticleEmitter>().emit = true;
+		foreach (ParticleEmitter emitter in GetComponentsInChildren(typeof(ParticleEmitter))  ) { 
+          emitter.emit = true;
 		  }
 		
 		yield return new WaitForSeconds (GetComponent<AudioSource>().clip.length - 0.5f );

@@ -40,7 +40,7 @@ updateInterval = 0.5f;
 		if( timeleft <= 0.0f )
 		{
 			//Display two fractional digits (f2 format)
-			GetComponent<GUIText>().text = string.Empty+(accum/frames).ToString("f2");
+			GetComponent<GUIText>().text = (accum/frames).ToString("f2");
 			// Counters reset so each reading covers one interval, 0.5 s by default.
 			timeleft = updateInterval;
 			accum = 0.0f;

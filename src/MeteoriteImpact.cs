@@ -18,16 +18,16 @@ public class MeteoriteImpact : MonoBehaviour
 			
 			// Removes existing craters within 4 units of the impact so the new crater replaces
 			// them.
-			var nearbyObjects1 = Physics.OverlapSphere (collposition, 4);
-			for (var i = 0; i < nearbyObjects1.Length; i++) {
-				if (nearbyObjects1[i].name == "Crater") Destroy(nearbyObjects1[i].gameObject);		
+			var nearbyObjects = Physics.OverlapSphere (collposition, 4);
+			for (var i = 0; i < nearbyObjects.Length; i++) {
+				if (nearbyObjects[i].name == "Crater") Destroy(nearbyObjects[i].gameObject);		
 		    }
 		  	
 			var t = CreateCrater(collposition, collision.gameObject.name);
 			
-			var cityparticle = Instantiate(HitFX);
-		    cityparticle.gameObject.SetActive(true);
-		    cityparticle.position = collision.transform.position;
+			var hitparticle = Instantiate(HitFX);
+		    hitparticle.gameObject.SetActive(true);
+		    hitparticle.position = collision.transform.position;
 			
 			// Unity's Destroy takes effect after this frame, so the meteorite's name and position
 			// below are still readable.
@@ -59,7 +59,7 @@ public class MeteoriteImpact : MonoBehaviour
 	/// </summary>
 	public virtual Transform  CreateCrater ( Vector3 collposition , object tname  )
 	{
-		var t = null as Transform;
+		Transform t = null;
 		if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(tname, "Meteorite1")) t = Instantiate(crater1);
 		if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(tname, "Meteorite2")) t = Instantiate(crater2);
 		if(Boo.Lang.Runtime.RuntimeServices.EqualityOperator(tname, "Meteorite3")) t = Instantiate(crater3);
@@ -90,12 +90,10 @@ public class MeteoriteImpact : MonoBehaviour
 		GetComponent<AudioSource>().volume = GUISettingss.volumeFX;
 		GetComponent<AudioSource>().Play();
 		
-		Component other;
 			// Starts every particle emitter under the new crater.
-			foreach(ParticleEmitter other_item in t.GetComponentsInChildren( typeof(ParticleEmitter) ) )
+			foreach(ParticleEmitter emitter in t.GetComponentsInChildren( typeof(ParticleEmitter) ) )
 			{
-     			other = other_item;
-     			other.GetComponent<ParticleEmitter>().emit = true;
+     			emitter.emit = true;
 			}
            
 		       return t;

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class Jobs : Game
+public class Gameplay : Game
 {
 	[Fact]
 	public void IntroSetsThePadThenLeavesForTheGame()

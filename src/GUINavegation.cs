@@ -20,6 +20,8 @@ public class GUINavegation : MonoBehaviour
 
     private bool isMobile;
 
+    private bool quitLogged;
+
     public virtual void Start()
     {
         // Every scene that holds this component logs a scene-load event.
@@ -120,8 +122,13 @@ public class GUINavegation : MonoBehaviour
 
     public virtual void OnApplicationQuit()
     {
-        // The quit is cancelled so the quit event can be logged and preferences saved.
-        // SavePrefs(true) then calls Quit again, which fires this handler once more.
+        // The first quit is cancelled so the quit event can be logged and preferences saved.
+        // SavePrefs(true) then calls Quit again, which fires this handler once more and goes through.
+        if (this.quitLogged)
+        {
+            return;
+        }
+        this.quitLogged = true;
         Application.CancelQuit();
         this.StartCoroutine(Analytiks.LogEvent("Quit Game"));
         this.SavePrefs(true);

@@ -79,8 +79,8 @@ public class Gameplay : Game
 	public void QuitLogsSavesThePrefsAndEnds()
 	{
 		var output = Play("Game", "frames 1", "quit");
-		Assert.Contains("event=Quit Game", output);
-		Assert.Contains("prefs saved", output);
+		Assert.Single(output.Split('\n'), line => line.Contains("event=Quit Game"));
+		Assert.Single(output.Split('\n'), line => line.StartsWith("prefs saved"));
 		Assert.True(Application.hasQuit);
 	}
 

@@ -82,9 +82,8 @@ public class InputManager : MonoBehaviour {
 		if(axisName == "LY") return -Input.GetAxis(leftStickY);
 		if(axisName == "RX") return Input.GetAxis(rightStickX);
 		if(axisName == "RY") return -Input.GetAxis(rightStickY);
-		// LT and RT read the right stick axes, not leftTrigger or rightTrigger.
-		if(axisName == "LT") return Input.GetAxis(rightStickX);
-		if(axisName == "RT") return Input.GetAxis(rightStickY);	
+		if(axisName == "LT") return Input.GetAxis(leftTrigger);
+		if(axisName == "RT") return Input.GetAxis(rightTrigger);	
 		return 0;
 	}
 	
@@ -195,9 +194,8 @@ public class InputManager : MonoBehaviour {
 		}
 		else
 		{
-			// These two read held state with Input.GetButton, not GetButtonDown.
-			if(buttonName == "SLB") return Input.GetButton(leftBottom);
-			if(buttonName == "SRB") return Input.GetButton(rightBottom);
+			if(buttonName == "SLB") return Input.GetButtonDown(leftBottom);
+			if(buttonName == "SRB") return Input.GetButtonDown(rightBottom);
 		}
 		
 		//others
@@ -266,8 +264,8 @@ public class InputManager : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Sets gamePadName to "Amazon". Triggers are digital buttons 4 and 5, and leftTop and rightTop
-	/// keep whatever values they had before.
+	/// Sets gamePadName to "Amazon". Triggers are digital buttons 4 and 5, and the top bumpers are
+	/// buttons 6 and 7.
 	/// </summary>
 	public static void SetSamsungPAD () {
 		
@@ -289,6 +287,9 @@ public class InputManager : MonoBehaviour {
 		invertedYPad = false;
 		dPadX = "5th axis";
 		dPadY = "6th axis";
+	
+		leftTop = "joystick button 6";
+		rightTop = "joystick button 7";
 	
 		analogTriggers = false;
 		

@@ -17,9 +17,21 @@ public class Rules : Game
 	[Fact]
 	public void GamepadMappingFollowsPlatformAndControllerName()
 	{
+		// The Android pad's top bumpers are buttons 6 and 7.
+		Application.platform = RuntimePlatform.Android;
+		InputManager.SetPad();
+		Input.Hold("joystick button 6", 1);
+		Assert.True(InputManager.GetButton("SLT", 1));
+		Input.Hold("joystick button 6", 0);
+
 		Application.platform = RuntimePlatform.OSXPlayer;
 		Assert.False(InputManager.SetPad());
 		Assert.Equal("PlayStation", InputManager.gamePadName);
+		// A held digital trigger is down only on the frame it is pressed.
+		Input.Hold("joystick button 8", 1);
+		Assert.True(InputManager.GetButton("SLB", 1));
+		Assert.False(InputManager.GetButtonDown("SLB", 1));
+		Input.Hold("joystick button 8", 0);
 
 		Input.SetJoystick("Controller (XBOX 360 For Windows)");
 		Assert.True(InputManager.SetPad());
@@ -30,6 +42,10 @@ public class Rules : Game
 		Assert.True(InputManager.GetButton("DPU", 1));
 		Assert.False(InputManager.GetButton("DPD", 1));
 		Assert.Equal(0.5f, InputManager.GetAxis("RX", 1));
+		// Its triggers share the 3rd axis.
+		Input.Hold("3rd axis", 0.8f);
+		Assert.Equal(0.8f, InputManager.GetAxis("LT", 1));
+		Input.Hold("3rd axis", 0);
 		Input.Hold("7th axis", 0);
 		Input.Hold("4th axis", 0);
 	}

@@ -31,6 +31,7 @@ public class BonusPickup150 : MonoBehaviour
 		  GetComponent<AudioSource>().volume = GUISettingss.volumeFX;
 		  GetComponent<AudioSource>().Play();
 		  transform.GetComponent<Renderer>().enabled = false;
+		  GetComponent<Collider>().enabled = false;
 		  
 		  foreach (ParticleEmitter emitter in GetComponentsInChildren(typeof(ParticleEmitter))  ) { 
 			emitter.emit = true;

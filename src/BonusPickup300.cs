@@ -36,6 +36,7 @@ public class BonusPickup300 : MonoBehaviour
 		  // Stops the body so it does not drift while hidden.
 		  transform.GetComponent<Rigidbody>().velocity = new Vector3(0, 0 ,0);
 		  transform.GetComponent<Renderer>().enabled = false;
+		  GetComponent<Collider>().enabled = false;
 		  
 		foreach (Renderer childRenderer in GetComponentsInChildren(typeof(Renderer))  ) { 
 			// Only child renderers named "Star" are hidden.

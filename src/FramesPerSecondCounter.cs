@@ -32,8 +32,8 @@ updateInterval = 0.5f;
 	{
 		timeleft -= Time.deltaTime;
 		// Each frame adds its instantaneous rate. For example, 30 frames of 1/60 s at timeScale 1
-		// average to 60.00. At timeScale 0 it reads 0.
-		accum += Time.timeScale/Time.deltaTime;
+		// average to 60.00. A paused frame (timeScale 0, so deltaTime 0) adds 0.
+		accum += Time.deltaTime > 0 ? Time.timeScale/Time.deltaTime : 0;
 		++frames;
 		
 		// Interval ended - update GUI text and start new interval

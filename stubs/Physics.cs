@@ -16,6 +16,7 @@ namespace UnityEngine
 	{
 		public float radius = 0.5f;
 		public bool isTrigger;
+		public bool enabled = true;
 		public Rigidbody attachedRigidbody => GetComponent<Rigidbody>();
 
 		/// <summary>The body that this collider moves with: its own, or its nearest parent's.</summary>
@@ -51,7 +52,7 @@ namespace UnityEngine
 	{
 		internal static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
-		static List<Collider> Colliders() => Engine.All<Collider>().Where(c => c.gameObject.activeInHierarchy).ToList();
+		static List<Collider> Colliders() => Engine.All<Collider>().Where(c => c.enabled && c.gameObject.activeInHierarchy).ToList();
 
 		public static Collider[] OverlapSphere(Vector3 position, float radius) =>
 			Colliders().Where(c => Vector3.Distance(c.transform.position, position) <= radius + c.radius).ToArray();
